@@ -40,7 +40,11 @@ public class SliderManager : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-
+		if(Changepos && !Input.GetKey (KeyCode.Mouse0))
+		{
+			Changepos = false;
+			StartCoroutine(Delay(Currentmove));
+		}
 	}
 	IEnumerator Delay(float StartVal)
 	{

@@ -95,7 +95,8 @@ public class JobTests : GameTest
 		Assert.Equal (0, content.localPosition.x, 3);
 		Assert.False (Shown ("Left"));
 		Assert.True (Shown ("Right"));
-		Run ("press ScrollArea 512 100", "move -1500 100", "release");
+		Run ("press ScrollArea 512 100", "move -1500 100", "release", "wait 1");
+		Assert.Equal (-40f, content.localPosition.x, 3);
 		Assert.False (Shown ("Right"));
 		Assert.True (Shown ("Left"));
 		Run ("click 12HipHop", "wait 0.5", "key Escape", "wait 0.6");
