@@ -254,12 +254,13 @@ namespace UnityEngine
 			var go = o as GameObject;
 			if (go == null) {
 				var c = (Component)o;
-				if (c is MonoBehaviour && ((MonoBehaviour)c).onEnabled)
-					((MonoBehaviour)c).Call ("OnDisable", null);
+				var m = c as MonoBehaviour;
+				if (m != null && m.onEnabled)
+					m.Call ("OnDisable", null);
+				if (m != null)
+					m.StopAllCoroutines ();
 				c.destroyed = true;
 				c.gameObject.components.Remove (c);
-				foreach (Coroutine r in coroutines)
-					r.done |= r.owner == c;
 				return;
 			}
 			go.SetActive (false);
