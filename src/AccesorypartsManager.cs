@@ -25,7 +25,7 @@ public class AccesorypartsManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Hides every item in all four slots each time this object is enabled.
+	/// Empties all four slots each time this object is enabled.
 	/// </summary>
 	void OnEnable () {
 		ResetAll ();
@@ -122,6 +122,7 @@ public class AccesorypartsManager : MonoBehaviour {
 	}
 
 	void ResetAll() {
+		Item1Order = Item2Order = Item3Order = Item4Order = -1;
 		for (int a = 0; a<Item1.Length; a++) {
 			Item1[a].SetActive(false);
 		}

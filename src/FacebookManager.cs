@@ -136,6 +136,7 @@ public class FacebookManager : MonoBehaviour
 		tex.Apply ();
 		
 		var screenshot = tex.EncodeToPNG ();
+		Destroy (tex);
 		WWWForm wwwForm = new WWWForm ();
 		wwwForm.AddBinaryData ("image", screenshot, "InteractiveConsole.png");
 		wwwForm.AddField ("message", Msg);

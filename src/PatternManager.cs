@@ -18,11 +18,12 @@ public class PatternManager : MonoBehaviour
 
 
     /// <summary>
-    /// Clicking the active pattern again clears it, and -1 then means no pattern. The same texture
-    /// is passed as both the normal and long-dress variant.
+    /// CurrentActivePattern is the selected slot's pattern, -1 for none; clicking it again clears
+    /// it. The same texture is passed as both the normal and long-dress variant.
     /// </summary>
     public void OnClickPattern(int Order, float PatternType)
     {
+        CurrentActivePattern = System.Array.IndexOf(Patterns, Instance.GetActivePattern());
         if (Order == CurrentActivePattern)
         {
             RemoveTexture();

@@ -56,6 +56,7 @@ public class PinsMover : MonoBehaviour
 		if(InsideFabric)
 		{
 			transform.position = IntialPos;
+			InsideFabric = false;
 			gameObject.SetActive(false);
 			pinsmanagerinstance.ShowCuisinepin();
 		}

@@ -222,17 +222,17 @@ public class PlayPartsManager : MonoBehaviour
 		case 1:
 			Sleevepattern = null;
 			SleevepatternNew = null;
-			CurrenActive.gameObject.renderer.material.SetFloat("_MyFloat" , BodypatternType);
+			CurrenActive.gameObject.renderer.material.SetFloat("_MyFloat" , SleevepatternType);
 			break;
 		case 2:
 			Waistpattern = null;
 			WaistpatternNew = null;
-			CurrenActive.gameObject.renderer.material.SetFloat("_MyFloat" , BodypatternType);
+			CurrenActive.gameObject.renderer.material.SetFloat("_MyFloat" , WaistpatternType);
 			break;
 		case 3:
 			Bottompattern = null;
 			BottompatternNew = null;
-			CurrenActive.gameObject.renderer.material.SetFloat("_MyFloat" , BodypatternType);
+			CurrenActive.gameObject.renderer.material.SetFloat("_MyFloat" , BottompatternType);
 			break;
 		}
 	}
@@ -468,6 +468,21 @@ public class PlayPartsManager : MonoBehaviour
 		BottomPos = DefBottomPos;
 	}
 
+	public Texture2D GetActivePattern()
+	{
+		switch(CurrentActiveOrder)
+		{
+		case 0:
+			return Bodypattern;
+		case 1:
+			return Sleevepattern;
+		case 2:
+			return Waistpattern;
+		case 3:
+			return Bottompattern;
+		}
+		return null;
+	}
 	public float GetBodyPatterType()
 	{
 		return BodypatternType;

@@ -27,6 +27,10 @@ public class SaveImage : MonoBehaviour {
 		ScreenshotManager.ScreenshotFinishedSaving += HandleScreenshotFinishedSaving;
 	}
 
+	void OnDestroy () {
+		ScreenshotManager.ScreenshotFinishedSaving -= HandleScreenshotFinishedSaving;
+	}
+
 	void HandleScreenshotFinishedSaving (string path) 
 	{
 		Debug.Log("screenshot finished saving to "+path);

@@ -94,7 +94,7 @@ public class SliderManager : MonoBehaviour {
 			return CompareInterval(9f,13.5f,val);
 
 		case 3:
-			return CompareInterval(18f,22.5f,val);
+			return CompareInterval(13.5f,18f,val);
 
 		case 4:
 			return CompareInterval(22.5f,27f,val);

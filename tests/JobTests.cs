@@ -183,6 +183,8 @@ public class JobTests : GameTest
 		Assert.Equal (0, Material ("Body/0").GetFloat ("_MyFloat"));
 		Run ("click Patterns/2");
 		Assert.Null (Material ("Body/0").GetTexture ("_PatternTex"));
+		Run ("click Patterns/1", "click SleevesTab", "click SleevesChoices/0", "click Patterns/1");
+		Assert.Equal ("Pattern1", Material ("Sleeves/0").GetTexture ("_PatternTex").name);
 	}
 
 	[Fact]

@@ -50,6 +50,10 @@ public class RuleTests : GameTest
 		Assert.True (Shown ("Acc2/1"));
 		AccesorypartsManager.Instance.OnClick (4, 0);
 		Assert.True (Shown ("Acc2/1"));
+		Run ("click Done");
+		Driver.Find ("CheerLeader(Clone)").SendMessage ("ShowAccessoryScreen");
+		Run ("click Choice2/1");
+		Assert.True (Shown ("Acc2/1"));
 	}
 
 	[Fact]

@@ -252,6 +252,10 @@ namespace UnityEngine
 			if (o.destroyed)
 				return;
 			var go = o as GameObject;
+			if (go == null && !(o is Component)) {
+				o.destroyed = true;
+				return;
+			}
 			if (go == null) {
 				var c = (Component)o;
 				var m = c as MonoBehaviour;
@@ -271,6 +275,8 @@ namespace UnityEngine
 
 		static void MarkDestroyed (GameObject go)
 		{
+			foreach (MonoBehaviour m in go.components.OfType<MonoBehaviour> ().Where (m => m.awoken).ToList ())
+				m.Call ("OnDestroy", null);
 			go.destroyed = true;
 			objects.Remove (go);
 			for (int i = 0; i < go.transform.childCount; i++)
