@@ -252,12 +252,12 @@ namespace UnityEngine
 			if (o.destroyed)
 				return;
 			var go = o as GameObject;
-			if (go == null && !(o is Component)) {
-				o.destroyed = true;
-				return;
-			}
 			if (go == null) {
-				var c = (Component)o;
+				var c = o as Component;
+				if (c == null) {
+					o.destroyed = true;
+					return;
+				}
 				var m = c as MonoBehaviour;
 				if (m != null && m.onEnabled)
 					m.Call ("OnDisable", null);
