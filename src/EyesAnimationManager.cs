@@ -19,7 +19,7 @@ public class EyesAnimationManager : MonoBehaviour
 	{
 		if (!animation.isPlaying) {
 			int Rand = Random.Range (1, rand);
-			animation.Play (Name +string.Empty+ Rand);
+			animation.Play (Name + Rand);
 		}
 	}
 }
