@@ -32,8 +32,7 @@ public class DrawLine : MonoBehaviour
 				}
 				numberOfPoints++;
 				lineRender.SetVertexCount (numberOfPoints);
-				Vector3 mousepos = new Vector3 (0.0f, 0.0f, 0);
-				mousepos = Input.mousePosition;
+				Vector3 mousepos = Input.mousePosition;
 				mousepos.z = 1;
 				Vector3 PointerWorldVec = Camera.main.ScreenToWorldPoint (mousepos);
 				
