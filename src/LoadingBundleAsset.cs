@@ -17,16 +17,16 @@ public class LoadingBundleAsset : MonoBehaviour
 
 	public Sprite InstantiateBG (string Path, string OutfitName)
 	{
-		string temp = string.Empty;
+		string Scale = string.Empty;
 
 	
 		if (Screen.height <= 640) {
-			temp = "@2x";
+			Scale = "@2x";
 		} else {
-			temp = "@2x";
+			Scale = "@2x";
 		}
-		Debug.Log (temp.Substring (1) + "/" + OutfitName + "BG/" + Path);
-		return Resources.Load<Sprite> (temp.Substring (1) + "/" + Path);
+		Debug.Log (Scale.Substring (1) + "/" + OutfitName + "BG/" + Path);
+		return Resources.Load<Sprite> (Scale.Substring (1) + "/" + Path);
 	}
 
 	public object InstantiateGameObject (string Name)
