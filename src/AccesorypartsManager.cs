@@ -139,25 +139,25 @@ public class AccesorypartsManager : MonoBehaviour {
 
 	void ResetItem1() {
 		for (int a = 0; a<Item1.Length; a++) {
-			Item1[a].gameObject.SetActive(false);
+			Item1[a].SetActive(false);
 		}
 	}
 
 	void ResetItem2() {
 		for (int a = 0; a<Item2.Length; a++) {
-			Item2[a].gameObject.SetActive(false);
+			Item2[a].SetActive(false);
 		}
 	}
 
 	void ResetItem3() {
 		for (int a = 0; a<Item3.Length; a++) {
-			Item3[a].gameObject.SetActive(false);
+			Item3[a].SetActive(false);
 		}
 	}
 
 	void ResetItem4() {
 		for (int a = 0; a<Item4.Length; a++) {
-			Item4[a].gameObject.SetActive(false);
+			Item4[a].SetActive(false);
 		}
 	}
 

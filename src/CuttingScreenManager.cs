@@ -191,7 +191,7 @@ public class CuttingScreenManager : MonoBehaviour
 		FinalFabric.gameObject.SetActive (false);
 		//Line
 		CuisineWithpins.SetActive (false);
-		Table.gameObject.animation.Play ();
+		Table.animation.Play ();
 		yield return new WaitForSeconds (1f);
 		Machine.animation.Play ();
 		yield return new WaitForSeconds (4f);

@@ -79,7 +79,7 @@ public class FacebookManager : MonoBehaviour
 	}
 	void OnClick ()
 	{
-		GoogleAnalytics.instance.LogScreen (GameObject.FindGameObjectWithTag ("Screen").gameObject.name + " Facebook Button");
+		GoogleAnalytics.instance.LogScreen (GameObject.FindGameObjectWithTag ("Screen").name + " Facebook Button");
 		if (FB.IsLoggedIn) {
 			print ("MouseDown--------");
 			OnLoggedIn ();

@@ -29,8 +29,8 @@ public class ResizeLayout : MonoBehaviour {
 			MinnewVector = new Vector3(-(Width/2),MinVector.y,MinVector.z);
 			MaxnewVector = new Vector3((Width/2),MaxVector.y,MaxVector.z);
 		}
-		MinnewVector= transform.parent.transform.TransformPoint(MinnewVector);
-		MaxnewVector= transform.parent.transform.TransformPoint(MaxnewVector);
+		MinnewVector= transform.parent.TransformPoint(MinnewVector);
+		MaxnewVector= transform.parent.TransformPoint(MaxnewVector);
 		GetComponent<tk2dUILayout>().SetBounds(MinnewVector,MaxnewVector);
 		
 		

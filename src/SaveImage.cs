@@ -39,7 +39,7 @@ public class SaveImage : MonoBehaviour {
 	
 	void OnClickSave()
 	{
-		GoogleAnalytics.instance.LogScreen(GameObject.FindGameObjectWithTag("Screen").gameObject.name+" Save Image");
+		GoogleAnalytics.instance.LogScreen(GameObject.FindGameObjectWithTag("Screen").name+" Save Image");
 		sound = GameObject.FindGameObjectWithTag("Sound");
 		DisableBtns(false);
 		Application.CaptureScreenshot(fileName);
