@@ -4,7 +4,7 @@ using OnePF;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job of ../shared/jobs.md, run from the start.</summary>
+/// <summary>One test for each thing the player does, run from the start.</summary>
 public class JobTests : GameTest
 {
 	[Fact]

@@ -3,7 +3,7 @@ using OnePF;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules and branches that the jobs rest on, grouped by part.</summary>
+/// <summary>The rules and branches that those things rest on, grouped by part.</summary>
 public class RuleTests : GameTest
 {
 	[Fact]
